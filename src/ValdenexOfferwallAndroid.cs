@@ -154,13 +154,12 @@ public class ValdenexOfferwallAndroid
                 string item = paramsArray[i];
                 if (item != null)
                 {
-                    string[] splitStr = item.Split(new string[] { ":" }, System.StringSplitOptions.None);
+                    string[] splitStr = item.Split(new string[] { ":" }, 2, System.StringSplitOptions.None);
                     if (splitStr != null && splitStr.Length > 1)
                     {
-                        // Split keeps only the first two parts, so "a:b:c" yields key "a" and
-                        // value "b", and an item with no colon is skipped. A repeated key throws
-                        // ArgumentException from Add.
-                        dict.Add(splitStr[0], splitStr[1]);
+                        // Split at the first colon only, so "a:b:c" yields key "a" and value "b:c",
+                        // and an item with no colon is skipped. A repeated key keeps its last value.
+                        dict[splitStr[0]] = splitStr[1];
                     }
                 }
             }
@@ -175,7 +174,7 @@ public class ValdenexOfferwallAndroid
         string ret = "";
         if (src != null)
         {
-            ret = System.Uri.EscapeUriString(src);
+            ret = System.Uri.EscapeDataString(src);
         }
         return ret;
     }

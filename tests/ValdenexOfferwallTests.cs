@@ -51,9 +51,9 @@ public class ValdenexOfferwallTests : IDisposable
     [Fact]
     public void AwakeCreatesTheNativeObjectAndInitsWithTheTrimmedKeyAndEncodedParameters()
     {
-        ValdenexOfferwallAgent agent = this.StartAgent(" key1 ", new string[] { "level:5", "name:Jörg Ü", "bad", "a:b:c" });
+        ValdenexOfferwallAgent agent = this.StartAgent(" key1 ", new string[] { "level:5", "name:Jörg Ü", "bad", "a:b:c", "q&=:x+y#z" });
 
-        Assert.Equal(new string[] { NATIVE + "i()", NATIVE + "a(key1, [level=5, name=J%C3%B6rg%20%C3%9C, a=b], False)" }, this.NativeCalls());
+        Assert.Equal(new string[] { NATIVE + "i()", NATIVE + "a(key1, [level=5, name=J%C3%B6rg%20%C3%9C, a=b%3Ac, q%26%3D=x%2By%23z], False)" }, this.NativeCalls());
         Assert.Equal("key1", agent.apiKeyAndroid);
     }
 
