@@ -90,7 +90,7 @@ public class ValdenexOfferwallAndroid
             List<string> retItems = new List<string>();
             List<string> paramKeys;
             int i;
-            string key, value, pvpKey, pvpValue;
+            string key, value;
             if (parameters != null && parameters.Count > 0)
             {
                 paramKeys = new List<string>(parameters.Keys);
@@ -104,21 +104,14 @@ public class ValdenexOfferwallAndroid
                         if (value != null)
                         {
                             //URL encode these strings
-                            pvpKey = URLEncode(key);
-                            pvpValue = URLEncode(value);
-                            retItems.Add(pvpKey + "=" + pvpValue);
+                            retItems.Add(URLEncode(key) + "=" + URLEncode(value));
                         }
                     }
                 }
             }
 
-            string[] tmpParam = retItems.ToArray();
-            if (tmpParam == null)
-            {
-                tmpParam = new string[0];
-            }
             // With no usable parameters, an empty array is passed rather than null.
-            this._nativeHelper.Call(RM_INIT, new object[] { apiKey, tmpParam, debugMode });
+            this._nativeHelper.Call(RM_INIT, new object[] { apiKey, retItems.ToArray(), debugMode });
         }
     }
 
