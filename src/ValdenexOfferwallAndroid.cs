@@ -125,7 +125,7 @@ public class ValdenexOfferwallAndroid
         }
     }
 
-    //C# to java conversion method for releasing webview istance
+    //C# to java conversion method for releasing webview instance
     public void onDestroy()
     {
         //Calling native android
